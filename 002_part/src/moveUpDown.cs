@@ -1,0 +1,65 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Bobs the object up and down between startPosY ± (range + 2), moving scaleFactor per frame.
+/// </summary>
+[Serializable]
+public class moveUpDown : MonoBehaviour
+{
+	public float myYieldTime;
+
+	public float range;
+
+	public int minus = -1;
+
+	public float scaleFactor = 0.1f;
+
+	private float startPosY;
+
+	private bool startAfterYield;
+
+	public virtual IEnumerator Start()
+	{
+		// While waiting, startAfterYield keeps Update from moving the object before startPosY is
+		// recorded.
+		if (!(this.myYieldTime <= (float)0))
+		{
+			this.startAfterYield = true;
+			yield return new WaitForSeconds(this.myYieldTime);
+			this.startAfterYield = false;
+		}
+		this.startPosY = this.transform.position.y;
+		// A small downward nudge after recording the start height.
+		float num = this.transform.position.y - 0.01f;
+		Vector3 vector = this.transform.position;
+		vector.y = num;
+		this.transform.position = vector;
+	}
+
+	public virtual void Update()
+	{
+		if (!this.startAfterYield)
+		{
+			// Below the lower bound the direction flips to up, and above the upper bound to down.
+			if (!(this.transform.position.y >= this.startPosY - (this.range + (float)2)))
+			{
+				this.minus = 1;
+			}
+			if (!(this.transform.position.y <= this.startPosY + (this.range + (float)2)))
+			{
+				this.minus = -1;
+			}
+			this.move();
+		}
+	}
+
+	public virtual void move()
+	{
+		float num = this.transform.position.y + this.scaleFactor * (float)this.minus;
+		Vector3 vector = this.transform.position;
+		vector.y = num;
+		this.transform.position = vector;
+	}
+}

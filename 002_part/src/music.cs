@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Keeps one music object alive across scenes, and Escape twice within 3 seconds quits.
+/// </summary>
+[Serializable]
+public class music : MonoBehaviour
+{
+	private int quit;
+
+	public GameObject dialog;
+
+	private GameObject i_dialog;
+
+	public virtual IEnumerator Start()
+	{
+		// A dialog is created and kept alive on every Start, even by a copy that does not become
+		// BGMusic.
+		this.i_dialog = (GameObject)UnityEngine.Object.Instantiate(this.dialog);
+		UnityEngine.Object.DontDestroyOnLoad(this.i_dialog);
+		if (PlayerPrefs.GetInt("SOUND_ON") == 0)
+		{
+			this.gameObject.audio.volume = (float)0;
+		}
+		else
+		{
+			this.gameObject.audio.volume = (float)1;
+		}
+		if (!GameObject.Find("BGMusic"))
+		{
+			UnityEngine.Object.DontDestroyOnLoad(this.gameObject);
+			this.gameObject.name = "BGMusic";
+			while (true)
+			{
+				this.audio.PlayOneShot(this.audio.clip);
+				// The next play starts 11 seconds before the clip ends, so the repeats overlap;
+				// the clip must be longer than 11 seconds.
+				yield return new WaitForSeconds(this.audio.clip.length - 11);
+			}
+		}
+	}
+
+	public virtual void Update()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			// The first press shows the prompt and arms quit, and a second press before quitReset
+			// clears it exits.
+			if (this.quit == 1)
+			{
+				Application.Quit();
+			}
+			else if (this.quit == 0)
+			{
+				this.i_dialog.SendMessage("fadeOut");
+				this.quit++;
+				this.StartCoroutine(this.quitReset());
+			}
+			else
+			{
+				this.quit = 0;
+			}
+		}
+	}
+
+	public virtual IEnumerator quitReset()
+	{
+		yield return new WaitForSeconds((float)3);
+		this.quit = 0;
+	}
+}

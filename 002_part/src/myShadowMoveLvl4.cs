@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Follows the parent only in x and z, leaving the shadow's own height unchanged.
+/// </summary>
+[Serializable]
+public class myShadowMoveLvl4 : MonoBehaviour
+{
+	public Transform parent;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		float x = this.parent.position.x;
+		Vector3 vector = this.transform.position;
+		vector.x = x;
+		this.transform.position = vector;
+		float z = this.parent.position.z;
+		Vector3 vector2 = this.transform.position;
+		vector2.z = z;
+		this.transform.position = vector2;
+	}
+}
