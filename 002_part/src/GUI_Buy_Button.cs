@@ -30,6 +30,7 @@ public class GUI_Buy_Button : MonoBehaviour {
 	}
 	
 	void OnMouseDown () {
+		SendMessage("onClick");
 	}
 	
 	void OnMouseEnter() {

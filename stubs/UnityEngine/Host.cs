@@ -21,6 +21,8 @@ namespace UnityEngine
 		internal static MonoBehaviour[] Behaviours() =>
 			scene.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
 
+		static MonoBehaviour[] Waiting() => Behaviours().Where(b => !b.started && b.enabled).ToArray();
+
 		static bool Live(MonoBehaviour b) => b.enabled && scene.Contains(b.gameObject);
 
 		/// <summary>Runs a coroutine to its next yield, and keeps it while it has more steps.</summary>
@@ -54,17 +56,19 @@ namespace UnityEngine
 			Input.touches.Clear();
 			Input.keys.Clear();
 			Time.now = 0;
+			Application.quit = false;
 		}
 
 		public static void Frames(int count = 1)
 		{
 			for (int frame = 0; frame < count; frame++)
 			{
-				foreach (var b in Behaviours().Where(b => !b.started && b.enabled))
-				{
-					b.started = true;
-					b.Call("Start");
-				}
+				for (var waiting = Waiting(); waiting.Length > 0; waiting = Waiting())
+					foreach (var b in waiting)
+					{
+						b.started = true;
+						b.Call("Start");
+					}
 				foreach (var b in Behaviours().Where(Live)) b.Call("FixedUpdate");
 				foreach (var b in Behaviours().Where(Live)) b.Call("Update");
 				foreach (var r in routines.ToArray())

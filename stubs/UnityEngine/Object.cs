@@ -84,6 +84,8 @@ namespace UnityEngine
 		public GUIText guiText => gameObject.Get<GUIText>();
 		public Renderer renderer => gameObject.Get<Renderer>();
 		public AudioSource audio => gameObject.audio;
+
+		public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 	}
 
 	public class Behaviour : Component

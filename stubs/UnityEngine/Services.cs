@@ -35,8 +35,13 @@ namespace UnityEngine
 			Host.scene.RemoveAll(o => !o.kept);
 		}
 
+		internal static bool quit;
+
+		/// <summary>Sends OnApplicationQuit to every behaviour in the scene, once.</summary>
 		public static void Quit()
 		{
+			if (quit) return;
+			quit = true;
 			foreach (var behaviour in Host.Behaviours()) behaviour.Call("OnApplicationQuit");
 		}
 	}
