@@ -13,10 +13,12 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public IEnumerator steps;
 			public double resumeAt;
+			public int resumeFrame;
 		}
 
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		static readonly List<Routine> routines = new List<Routine>();
+		static int frame;
 
 		internal static MonoBehaviour[] Behaviours() =>
 			scene.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
@@ -31,7 +33,8 @@ namespace UnityEngine
 			routines.Remove(routine);
 			if (!routine.steps.MoveNext()) return;
 			var wait = routine.steps.Current as WaitForSeconds;
-			routine.resumeAt = wait == null ? Time.now + 1e-9 : Time.now + wait.seconds - 1e-6;
+			routine.resumeAt = Time.now + (wait?.seconds ?? 0) - 1e-6;
+			routine.resumeFrame = frame + 1;
 			routines.Add(routine);
 		}
 
@@ -61,8 +64,9 @@ namespace UnityEngine
 
 		public static void Frames(int count = 1)
 		{
-			for (int frame = 0; frame < count; frame++)
+			for (int done = 0; done < count; done++)
 			{
+				frame++;
 				for (var waiting = Waiting(); waiting.Length > 0; waiting = Waiting())
 					foreach (var b in waiting)
 					{
@@ -73,7 +77,7 @@ namespace UnityEngine
 				foreach (var b in Behaviours().Where(Live)) b.Call("Update");
 				foreach (var r in routines.ToArray())
 					if (!scene.Contains(r.owner.gameObject)) routines.Remove(r);
-					else if (Time.now >= r.resumeAt) Step(r);
+					else if (Time.now >= r.resumeAt && frame >= r.resumeFrame) Step(r);
 				Input.touches.Clear();
 				Input.keys.Clear();
 				Time.now += Time.deltaTime;
