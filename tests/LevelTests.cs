@@ -55,7 +55,7 @@ public class LevelTests : Scene
 	{
 		var heard = ball.AddComponent<Heard>();
 		new GameObject("camera_Main").AddComponent<Camera>();
-		var area = Put<GUI_forMouseDown>("area", 0.5f, 0.5f, gui: true);
+		Put<GUI_forMouseDown>("area", 0.5f, 0.5f, gui: true);
 		foreach (var phase in new[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Stationary, TouchPhase.Ended, TouchPhase.Canceled })
 		{
 			Host.Touch(400, 240, phase);
