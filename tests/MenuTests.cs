@@ -122,7 +122,9 @@ public class MenuTests : Scene
 		Assert.Equal(2, first.audio.played.Count);
 		Assert.Equal(("music", 0), (later.gameObject.name, later.audio.played.Count));
 		Assert.Same(first.gameObject, GameObject.Find("BGMusic"));
-		Assert.NotNull(GameObject.Find("dialog(Clone)"));
+		Application.LoadLevel("third");
+		GameObject.Find("dialog(Clone)").name = "kept";
+		Assert.Null(GameObject.Find("dialog(Clone)"));
 	}
 
 	[Fact]

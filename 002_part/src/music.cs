@@ -16,10 +16,8 @@ public class music : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		// A dialog is created and kept alive on every Start, even by a copy that does not become
-		// BGMusic.
+		// Every copy makes its own dialog; only BGMusic's is kept alive across scene loads.
 		this.i_dialog = (GameObject)UnityEngine.Object.Instantiate(this.dialog);
-		UnityEngine.Object.DontDestroyOnLoad(this.i_dialog);
 		if (PlayerPrefs.GetInt("SOUND_ON") == 0)
 		{
 			this.gameObject.audio.volume = (float)0;
@@ -31,6 +29,7 @@ public class music : MonoBehaviour
 		if (!GameObject.Find("BGMusic"))
 		{
 			UnityEngine.Object.DontDestroyOnLoad(this.gameObject);
+			UnityEngine.Object.DontDestroyOnLoad(this.i_dialog);
 			this.gameObject.name = "BGMusic";
 			while (true)
 			{

@@ -50,12 +50,12 @@ public class onStart : MonoBehaviour
 
 	public virtual IEnumerator instantiate()
 	{
-		// count is never decremented, so this keeps spawning one jailStart every 6 seconds while
-		// the object lives.
+		// Spawns one jailStart every 6 seconds, 20 in all.
 		int count = 20;
 		while (count > 0)
 		{
 			UnityEngine.Object.Instantiate(this.jailStart);
+			count--;
 			yield return new WaitForSeconds((float)6);
 		}
 	}
