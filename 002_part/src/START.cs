@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class START : MonoBehaviour
@@ -11,7 +10,7 @@ public class START : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Overwrites any existing save; the level loops must run before line 27 so level 1 ends
+	/// Overwrites any existing save; the level loops must run before lvl1Status is set so level 1 ends
 	/// available while 2 to 22 stay locked.
 	/// </summary>
 	public virtual void INITIATENEWGAME ()
@@ -19,11 +18,11 @@ public class START : MonoBehaviour
 		for (int i = 1; i <= 22; i++)
 		{
 			// Key is built as "lvl" + i + "Status", e.g. "lvl7Status" for i = 7.
-			PlayerPrefs.SetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition("lvl", i), "Status"), "unavailable");
+			PlayerPrefs.SetString("lvl" + i + "Status", "unavailable");
 		}
 		for (int i = 1; i <= 22; i++)
 		{
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("lvl", i), "FirstLoad"), 1);
+			PlayerPrefs.SetInt("lvl" + i + "FirstLoad", 1);
 		}
 		PlayerPrefs.SetString("lvl1Status", "available");
 		PlayerPrefs.SetInt("POINTS", 0);
