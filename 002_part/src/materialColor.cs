@@ -14,7 +14,7 @@ public class materialColor : MonoBehaviour
 
 	public float blue;
 
-	public float alpha = (float)1;
+	public float alpha = 1;
 
 	public bool changeColor;
 
@@ -28,10 +28,10 @@ public class materialColor : MonoBehaviour
 
 	public materialColor()
 	{
-		this.red = (float)1;
-		this.green = (float)1;
-		this.blue = (float)1;
-		this.alpha = (float)1;
+		this.red = 1;
+		this.green = 1;
+		this.blue = 1;
+		this.alpha = 1;
 		// Each frame the alpha moves by twice this, 0.018, so a full fade from 1 to 0 takes about
 		// 56 frames.
 		this.scaleFactor = 0.009f;
@@ -40,24 +40,22 @@ public class materialColor : MonoBehaviour
 	public virtual void Start()
 	{
 		// Renderer tint takes priority; the GUI text is tinted only when there is no renderer.
-		if (this.changeColor && (bool)this.renderer)
+		if (this.changeColor && this.renderer)
 		{
 			this.renderer.material.color = new Color(this.red, this.green, this.blue, this.alpha);
-			float num = this.alpha;
 			Color color = this.renderer.material.color;
-			color.a = num;
+			color.a = this.alpha;
 			this.renderer.material.color = color;
 		}
-		else if (this.changeColor && (bool)this.guiText)
+		else if (this.changeColor && this.guiText)
 		{
 			this.guiText.material.color = new Color(this.red, this.green, this.blue, this.alpha);
 		}
 		else if (this.changeAlphaOnly)
 		{
 			// This branch assumes a renderer is present.
-			float num2 = this.alpha;
 			Color color2 = this.renderer.material.color;
-			color2.a = num2;
+			color2.a = this.alpha;
 			this.renderer.material.color = color2;
 		}
 	}
@@ -65,18 +63,16 @@ public class materialColor : MonoBehaviour
 	public virtual void Update()
 	{
 		// The alpha can step slightly past 0 because the check happens before the subtraction.
-		if (this.flagFadeOut && !(this.renderer.material.color.a <= (float)0))
+		if (this.flagFadeOut && !(this.renderer.material.color.a <= 0))
 		{
-			float num = this.renderer.material.color.a - this.scaleFactor * (float)2;
 			Color color = this.renderer.material.color;
-			color.a = num;
+			color.a = this.renderer.material.color.a - this.scaleFactor * 2;
 			this.renderer.material.color = color;
 		}
-		if (this.flagFadeIn && !(this.renderer.material.color.a >= (float)1))
+		if (this.flagFadeIn && !(this.renderer.material.color.a >= 1))
 		{
-			float num2 = this.renderer.material.color.a + this.scaleFactor * (float)2;
 			Color color2 = this.renderer.material.color;
-			color2.a = num2;
+			color2.a = this.renderer.material.color.a + this.scaleFactor * 2;
 			this.renderer.material.color = color2;
 		}
 	}

@@ -24,7 +24,7 @@ public class moveUpDown : MonoBehaviour
 	{
 		// While waiting, startAfterYield keeps Update from moving the object before startPosY is
 		// recorded.
-		if (!(this.myYieldTime <= (float)0))
+		if (!(this.myYieldTime <= 0))
 		{
 			this.startAfterYield = true;
 			yield return new WaitForSeconds(this.myYieldTime);
@@ -32,9 +32,8 @@ public class moveUpDown : MonoBehaviour
 		}
 		this.startPosY = this.transform.position.y;
 		// A small downward nudge after recording the start height.
-		float num = this.transform.position.y - 0.01f;
 		Vector3 vector = this.transform.position;
-		vector.y = num;
+		vector.y = this.transform.position.y - 0.01f;
 		this.transform.position = vector;
 	}
 
@@ -43,11 +42,11 @@ public class moveUpDown : MonoBehaviour
 		if (!this.startAfterYield)
 		{
 			// Below the lower bound the direction flips to up, and above the upper bound to down.
-			if (!(this.transform.position.y >= this.startPosY - (this.range + (float)2)))
+			if (!(this.transform.position.y >= this.startPosY - (this.range + 2)))
 			{
 				this.minus = 1;
 			}
-			if (!(this.transform.position.y <= this.startPosY + (this.range + (float)2)))
+			if (!(this.transform.position.y <= this.startPosY + (this.range + 2)))
 			{
 				this.minus = -1;
 			}
@@ -57,9 +56,8 @@ public class moveUpDown : MonoBehaviour
 
 	public virtual void move()
 	{
-		float num = this.transform.position.y + this.scaleFactor * (float)this.minus;
 		Vector3 vector = this.transform.position;
-		vector.y = num;
+		vector.y = this.transform.position.y + this.scaleFactor * this.minus;
 		this.transform.position = vector;
 	}
 }

@@ -20,11 +20,11 @@ public class music : MonoBehaviour
 		this.i_dialog = (GameObject)UnityEngine.Object.Instantiate(this.dialog);
 		if (PlayerPrefs.GetInt("SOUND_ON") == 0)
 		{
-			this.gameObject.audio.volume = (float)0;
+			this.gameObject.audio.volume = 0;
 		}
 		else
 		{
-			this.gameObject.audio.volume = (float)1;
+			this.gameObject.audio.volume = 1;
 		}
 		if (!GameObject.Find("BGMusic"))
 		{
@@ -66,7 +66,7 @@ public class music : MonoBehaviour
 
 	public virtual IEnumerator quitReset()
 	{
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		this.quit = 0;
 	}
 }

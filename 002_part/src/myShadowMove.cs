@@ -15,18 +15,15 @@ public class myShadowMove : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float x = this.parent.position.x;
 		Vector3 vector = this.transform.position;
-		vector.x = x;
+		vector.x = this.parent.position.x;
 		this.transform.position = vector;
 		// Example: parent y 5 with scale y 2 gives 5 - 1 + 0.1 = 4.1.
-		float num = this.parent.position.y - this.parent.localScale.y / (float)2 + 0.1f;
 		Vector3 vector2 = this.transform.position;
-		vector2.y = num;
+		vector2.y = this.parent.position.y - this.parent.localScale.y / 2 + 0.1f;
 		this.transform.position = vector2;
-		float z = this.parent.position.z;
 		Vector3 vector3 = this.transform.position;
-		vector3.z = z;
+		vector3.z = this.parent.position.z;
 		this.transform.position = vector3;
 	}
 }

@@ -15,13 +15,11 @@ public class myShadowMoveLvl4 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float x = this.parent.position.x;
 		Vector3 vector = this.transform.position;
-		vector.x = x;
+		vector.x = this.parent.position.x;
 		this.transform.position = vector;
-		float z = this.parent.position.z;
 		Vector3 vector2 = this.transform.position;
-		vector2.z = z;
+		vector2.z = this.parent.position.z;
 		this.transform.position = vector2;
 	}
 }

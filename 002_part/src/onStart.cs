@@ -56,7 +56,7 @@ public class onStart : MonoBehaviour
 		{
 			UnityEngine.Object.Instantiate(this.jailStart);
 			count--;
-			yield return new WaitForSeconds((float)6);
+			yield return new WaitForSeconds(6);
 		}
 	}
 }

@@ -27,17 +27,14 @@ public class particlesBallJump : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float x = this.ball.transform.position.x;
 		Vector3 vector = this.transform.position;
-		vector.x = x;
+		vector.x = this.ball.transform.position.x;
 		this.transform.position = vector;
-		float num = this.ball.transform.position.y - this.ball.transform.localScale.y / (float)4;
 		Vector3 vector2 = this.transform.position;
-		vector2.y = num;
+		vector2.y = this.ball.transform.position.y - this.ball.transform.localScale.y / 4;
 		this.transform.position = vector2;
-		float z = this.ball.transform.position.z;
 		Vector3 vector3 = this.transform.position;
-		vector3.z = z;
+		vector3.z = this.ball.transform.position.z;
 		this.transform.position = vector3;
 	}
 

@@ -26,17 +26,14 @@ public class particlesBallTail : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = this.ball.transform.position.x - this.ball.transform.localScale.x / (float)2;
 		Vector3 vector = this.transform.position;
-		vector.x = num;
+		vector.x = this.ball.transform.position.x - this.ball.transform.localScale.x / 2;
 		this.transform.position = vector;
-		float num2 = this.ball.transform.position.y - this.ball.transform.localScale.y / (float)4;
 		Vector3 vector2 = this.transform.position;
-		vector2.y = num2;
+		vector2.y = this.ball.transform.position.y - this.ball.transform.localScale.y / 4;
 		this.transform.position = vector2;
-		float z = this.ball.transform.position.z;
 		Vector3 vector3 = this.transform.position;
-		vector3.z = z;
+		vector3.z = this.ball.transform.position.z;
 		this.transform.position = vector3;
 	}
 

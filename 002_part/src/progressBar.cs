@@ -21,20 +21,18 @@ public class progressBar : MonoBehaviour
 	public virtual void Update()
 	{
 		// Stops once the scale exceeds 2, about 278 frames at 0.0072 per frame.
-		if (this.flagStartProgress && !(this.curScale > (float)2))
+		if (this.flagStartProgress && !(this.curScale > 2))
 		{
 			// y and z are forced to 1 and 0.3 each frame, and only x is driven by curScale.
-			this.transform.localScale = new Vector3(this.curScale, (float)1, 0.3f);
-			this.transform.localScale += new Vector3(this.scaleFactor, (float)0, (float)0);
+			this.transform.localScale = new Vector3(this.curScale, 1, 0.3f);
+			this.transform.localScale += new Vector3(this.scaleFactor, 0, 0);
 			this.curScale = this.transform.localScale.x;
-			float x = GameObject.Find("ballEmpt_forShadow").transform.position.x;
 			Vector3 vector = this.transform.position;
-			vector.x = x;
+			vector.x = GameObject.Find("ballEmpt_forShadow").transform.position.x;
 			this.transform.position = vector;
 			// Sits 1 unit above the shadow object.
-			float num = GameObject.Find("ballEmpt_forShadow").transform.position.y + (float)1;
 			Vector3 vector2 = this.transform.position;
-			vector2.y = num;
+			vector2.y = GameObject.Find("ballEmpt_forShadow").transform.position.y + 1;
 			this.transform.position = vector2;
 		}
 	}
@@ -44,24 +42,21 @@ public class progressBar : MonoBehaviour
 	/// </summary>
 	public virtual void flagStartScale()
 	{
-		float num = 17.59798f;
 		Vector3 vector = this.transform.position;
-		vector.y = num;
+		vector.y = 17.59798f;
 		this.transform.position = vector;
-		float x = GameObject.Find("ballEmpt_forShadow").transform.position.x;
 		Vector3 vector2 = this.transform.position;
-		vector2.x = x;
+		vector2.x = GameObject.Find("ballEmpt_forShadow").transform.position.x;
 		this.transform.position = vector2;
-		this.curScale = (float)0;
+		this.curScale = 0;
 		this.flagStartProgress = true;
 	}
 
 	public virtual void flagStopScale()
 	{
 		// Moving the bar to y = -17 hides it.
-		int num = -17;
 		Vector3 vector = this.transform.position;
-		vector.y = (float)num;
+		vector.y = -17;
 		this.transform.position = vector;
 		this.flagStartProgress = false;
 	}

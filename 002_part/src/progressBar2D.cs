@@ -20,9 +20,8 @@ public class progressBar2D : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float x = -0.5f;
 		Vector3 vector = this.transform.position;
-		vector.x = x;
+		vector.x = -0.5f;
 		this.transform.position = vector;
 	}
 
@@ -34,14 +33,13 @@ public class progressBar2D : MonoBehaviour
 	{
 		this.flagStartProgress = true;
 		// y and z of the end point are fixed at 1, so the bar also moves to y and z 1.
-		this.StartCoroutine(this.moveProgress(this.transform.position, new Vector3(0.5f, (float)1, (float)1), (float)6));
+		this.StartCoroutine(this.moveProgress(this.transform.position, new Vector3(0.5f, 1, 1), 6));
 	}
 
 	public virtual void flagStopScale()
 	{
-		float x = -0.5f;
 		Vector3 vector = this.transform.position;
-		vector.x = x;
+		vector.x = -0.5f;
 		this.transform.position = vector;
 		// Clearing the flag ends a running moveProgress loop on its next frame.
 		this.flagStartProgress = false;

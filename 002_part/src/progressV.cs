@@ -21,9 +21,8 @@ public class progressV : MonoBehaviour
 	public virtual void move()
 	{
 		// Each call raises the texture by scale, 0.005 by default.
-		float y = this.transform.position.y + this.scale;
 		Vector3 vector = this.transform.position;
-		vector.y = y;
+		vector.y = this.transform.position.y + this.scale;
 		this.transform.position = vector;
 	}
 
@@ -32,17 +31,15 @@ public class progressV : MonoBehaviour
 	/// </summary>
 	public virtual void fadeOut()
 	{
-		float a = 0.5f;
 		Color color = this.guiTexture.color;
-		color.a = a;
+		color.a = 0.5f;
 		this.guiTexture.color = color;
 	}
 
 	public virtual void fadeIn()
 	{
-		int a = 1;
 		Color color = this.guiTexture.color;
-		color.a = (float)a;
+		color.a = 1;
 		this.guiTexture.color = color;
 	}
 }
