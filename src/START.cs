@@ -5,10 +5,6 @@ using UnityEngine;
 public class START : MonoBehaviour
 {
 
-	public START ()
-	{
-	}
-
 	/// <summary>
 	/// Overwrites any existing save; the level loops must run before lvl1Status is set so level 1 ends
 	/// available while 2 to 22 stay locked.

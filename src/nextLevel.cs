@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class nextLevel : MonoBehaviour
 {
-	public nextLevel()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Reads the stored LEVEL, which is 0 if it was never set.

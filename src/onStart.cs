@@ -15,10 +15,6 @@ public class onStart : MonoBehaviour
 
 	public GameObject particlesFish;
 
-	public onStart()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// First run only: writes default save data so later loads keep progress.

@@ -12,10 +12,6 @@ public class particlesBallJump : MonoBehaviour
 
 	private GameObject ball;
 
-	public particlesBallJump()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Requires an object named ball_Main in the scene.

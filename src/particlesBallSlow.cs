@@ -11,10 +11,6 @@ public class particlesBallSlow : MonoBehaviour
 
 	private GameObject ball;
 
-	public particlesBallSlow()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Requires an object named ball_Main in the scene.

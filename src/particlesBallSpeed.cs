@@ -11,10 +11,6 @@ public class particlesBallSpeed : MonoBehaviour
 
 	private GameObject ball;
 
-	public particlesBallSpeed()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Requires an object named ball_Main in the scene.

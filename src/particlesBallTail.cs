@@ -12,10 +12,6 @@ public class particlesBallTail : MonoBehaviour
 
 	private GameObject ball;
 
-	public particlesBallTail()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Requires an object named ball_Main in the scene.

@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class pathLvl22 : MonoBehaviour
 {
-	public pathLvl22()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

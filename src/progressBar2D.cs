@@ -14,10 +14,6 @@ public class progressBar2D : MonoBehaviour
 
 	private float scaleFactor;
 
-	public progressBar2D()
-	{
-	}
-
 	public virtual void Start()
 	{
 		Vector3 vector = this.transform.position;
