@@ -66,13 +66,13 @@ public class materialColor : MonoBehaviour
 		if (this.flagFadeOut && !(this.renderer.material.color.a <= 0))
 		{
 			Color color = this.renderer.material.color;
-			color.a = this.renderer.material.color.a - this.scaleFactor * 2;
+			color.a -= this.scaleFactor * 2;
 			this.renderer.material.color = color;
 		}
 		if (this.flagFadeIn && !(this.renderer.material.color.a >= 1))
 		{
 			Color color2 = this.renderer.material.color;
-			color2.a = this.renderer.material.color.a + this.scaleFactor * 2;
+			color2.a += this.scaleFactor * 2;
 			this.renderer.material.color = color2;
 		}
 	}

@@ -33,7 +33,7 @@ public class moveUpDown : MonoBehaviour
 		this.startPosY = this.transform.position.y;
 		// A small downward nudge after recording the start height.
 		Vector3 vector = this.transform.position;
-		vector.y = this.transform.position.y - 0.01f;
+		vector.y -= 0.01f;
 		this.transform.position = vector;
 	}
 
@@ -57,7 +57,7 @@ public class moveUpDown : MonoBehaviour
 	public virtual void move()
 	{
 		Vector3 vector = this.transform.position;
-		vector.y = this.transform.position.y + this.scaleFactor * this.minus;
+		vector.y += this.scaleFactor * this.minus;
 		this.transform.position = vector;
 	}
 }

@@ -22,7 +22,7 @@ public class progressV : MonoBehaviour
 	{
 		// Each call raises the texture by scale, 0.005 by default.
 		Vector3 vector = this.transform.position;
-		vector.y = this.transform.position.y + this.scale;
+		vector.y += this.scale;
 		this.transform.position = vector;
 	}
 
